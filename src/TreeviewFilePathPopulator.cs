@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace COH2RGTBrowser
+{
+    /// <summary>
+    /// Builds a folder tree under one root node from separator-delimited paths, recording every
+    /// node whose name contains a dot as a file node keyed by its full path.
+    /// </summary>
+    class TreeviewFilePathPopulator
+    {
+        TreeNode baseNode = null;
+        string[] files = new string[] { };
+        public int fileCount = 0;
+        bool ignoreBaseDirectory = true;
+        string baseDirectoryName = "root";
+        string[] filePathSeparator = new string[] { "\\" };
+        DebugLogger debugLogger = new DebugLogger();
+        public Dictionary<string, TreeNode> fileNodes = new Dictionary<string, TreeNode>();
+
+        public TreeviewFilePathPopulator(string[] files, string baseDirectoryName = "root", bool ignoreBaseDirectory = true, string filePathSeparator = "\\")
+        {
+            this.files = files;
+            this.baseDirectoryName = baseDirectoryName;
+            this.filePathSeparator = new string[] { filePathSeparator };
+            this.fileCount = files.Count();
+            this.ignoreBaseDirectory = ignoreBaseDirectory;
+            baseNode = new TreeNode(baseDirectoryName);
+            
+            // The tree is built once here, so GetResult and fileNodes are complete as soon as
+            // construction returns.
+            Parse();
+        }
+
+        private void Parse()
+        {
+            TreeNode currentNode = baseNode;
+            var previousText = "";
+
+            for (var i = 0; i < fileCount; i++)
+            {
+                currentNode = baseNode;
+                string file = files[i];
+                debugLogger.Insert("Processing entry '" + file + "'.");
+                // The full path is saved before the base-directory prefix is stripped, so file
+                // nodes are tagged and keyed with the unmodified path.
+                previousText = file;
+                // The stripped prefix always uses a backslash, whatever separator was passed, and
+                // Replace removes every occurrence, not just a leading one.
+                if (ignoreBaseDirectory) file = file.Replace(baseDirectoryName + "\\","");
+                var pathParts = file.Split(filePathSeparator, StringSplitOptions.None);
+
+                for(var j = 0; j < pathParts.Count(); j++)
+                {
+                    var pathPart = pathParts[j];
+                    debugLogger.Insert("Processing pathPart '" + pathPart + "'.");
+                    currentNode = AddPathPart(pathPart, currentNode, previousText);
+                }
+            }
+        }
+
+        private TreeNode AddPathPart(string pathPart, TreeNode treeNode, string currentPath)
+        {
+            // Find matches on the key given to Nodes.Add, which is the path part itself; only
+            // direct children are searched.
+            var pathPartTreeNode = treeNode.Nodes.Find(pathPart, false);
+            TreeNode returningTreeNode = treeNode;
+            debugLogger.Insert("Trying to find '" + pathPart + "' from " + treeNode.Text + " (contains " + treeNode.Nodes.Count + " nodes)");
+            if (pathPartTreeNode.Count() == 0)
+            {
+                returningTreeNode = treeNode.Nodes.Add(pathPart, pathPart);
+                // Any part with a dot counts as a file, including folder names that contain one.
+                if (pathPart.Contains('.'))
+                {
+                    returningTreeNode.Tag = currentPath;
+                    // Two identical paths would need the same node, so the second reuses it and
+                    // never reaches this Add.
+                    fileNodes.Add(currentPath, returningTreeNode);
+                }
+                debugLogger.Insert("'" + pathPart + "' was not found, added it.");
+            }
+            else
+            {
+                returningTreeNode = pathPartTreeNode[0];
+                debugLogger.Insert("'" + pathPart + "' was found, returning it.");
+            }
+            return returningTreeNode;
+        }
+
+        public TreeNode GetResult()
+        {
+            return baseNode;
+        }
+
+        public DebugLogger GetLogs()
+        {
+            return debugLogger;
+        }
+    }
+}
