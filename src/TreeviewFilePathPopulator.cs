@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace COH2RGTBrowser
 {
     /// <summary>
-    /// Builds a folder tree under one root node from separator-delimited paths, recording every
-    /// node whose name contains a dot as a file node keyed by its full path.
+    /// Builds a folder tree under one root node from separator-delimited paths, recording the
+    /// last part of each path, where it contains a dot, as a file node keyed by its full path.
     /// </summary>
     class TreeviewFilePathPopulator
     {
@@ -47,21 +47,21 @@ namespace COH2RGTBrowser
                 // The full path is saved before the base-directory prefix is stripped, so file
                 // nodes are tagged and keyed with the unmodified path.
                 previousText = file;
-                // The stripped prefix always uses a backslash, whatever separator was passed, and
-                // Replace removes every occurrence, not just a leading one.
-                if (ignoreBaseDirectory) file = file.Replace(baseDirectoryName + "\\","");
+                // Only a leading base directory followed by the separator is dropped.
+                var basePrefix = baseDirectoryName + filePathSeparator[0];
+                if (ignoreBaseDirectory && file.StartsWith(basePrefix, StringComparison.Ordinal)) file = file.Substring(basePrefix.Length);
                 var pathParts = file.Split(filePathSeparator, StringSplitOptions.None);
 
                 for(var j = 0; j < pathParts.Count(); j++)
                 {
                     var pathPart = pathParts[j];
                     debugLogger.Insert("Processing pathPart '" + pathPart + "'.");
-                    currentNode = AddPathPart(pathPart, currentNode, previousText);
+                    currentNode = AddPathPart(pathPart, currentNode, previousText, j == pathParts.Count() - 1);
                 }
             }
         }
 
-        private TreeNode AddPathPart(string pathPart, TreeNode treeNode, string currentPath)
+        private TreeNode AddPathPart(string pathPart, TreeNode treeNode, string currentPath, bool isLastPart)
         {
             // Find matches on the key given to Nodes.Add, which is the path part itself; only
             // direct children are searched.
@@ -71,8 +71,8 @@ namespace COH2RGTBrowser
             if (pathPartTreeNode.Count() == 0)
             {
                 returningTreeNode = treeNode.Nodes.Add(pathPart, pathPart);
-                // Any part with a dot counts as a file, including folder names that contain one.
-                if (pathPart.Contains('.'))
+                // Only the last part of a path can be a file; a part with a dot before it is a folder.
+                if (isLastPart && pathPart.Contains('.'))
                 {
                     returningTreeNode.Tag = currentPath;
                     // Two identical paths would need the same node, so the second reuses it and
