@@ -25,7 +25,7 @@ namespace COH2RGTBrowser
         {
             var populator = new TreeviewFilePathPopulator(paths);
             Assert.Equal(3, populator.fileCount);
-            Assert.Equal(paths, populator.fileNodes.Keys);
+            Assert.Equal(3, populator.fileNodes.Count);
             Assert.All(paths, path => Assert.Equal(path, populator.fileNodes[path].Tag));
         }
 
