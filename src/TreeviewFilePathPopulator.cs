@@ -37,7 +37,7 @@ namespace COH2RGTBrowser
         private void Parse()
         {
             TreeNode currentNode = baseNode;
-            var previousText = "";
+            var currentPath = "";
 
             for (var i = 0; i < fileCount; i++)
             {
@@ -46,7 +46,7 @@ namespace COH2RGTBrowser
                 debugLogger.Insert("Processing entry '" + file + "'.");
                 // The full path is saved before the base-directory prefix is stripped, so file
                 // nodes are tagged and keyed with the unmodified path.
-                previousText = file;
+                currentPath = file;
                 // Only a leading base directory followed by the separator is dropped.
                 var basePrefix = baseDirectoryName + filePathSeparator[0];
                 if (ignoreBaseDirectory && file.StartsWith(basePrefix, StringComparison.Ordinal)) file = file.Substring(basePrefix.Length);
@@ -56,7 +56,7 @@ namespace COH2RGTBrowser
                 {
                     var pathPart = pathParts[j];
                     debugLogger.Insert("Processing pathPart '" + pathPart + "'.");
-                    currentNode = AddPathPart(pathPart, currentNode, previousText, j == pathParts.Count() - 1);
+                    currentNode = AddPathPart(pathPart, currentNode, currentPath, j == pathParts.Count() - 1);
                 }
             }
         }
